@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ControlBloodBoss : MonoBehaviour {
+
+	void OnDeactive(){
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ControlIntroTap : MonoBehaviour {
+
+	void OnTapIntro(){
+		gameObject.SetActive(false);
+	}
+
+
+}
