@@ -19,7 +19,7 @@ public class ControlAdmob : MonoBehaviour {
     
 	public void OnCallFirstInterstitial()
 	{
-		
+		AdsControler.ShowInterstitialOverGame_Android();
 	}
 	
 	public void OnEnable()

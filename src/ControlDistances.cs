@@ -34,7 +34,7 @@ public class ControlDistances : MonoBehaviour {
 	void Start () {
 	
 		startTime = Time.time;
-		lastTime = Time.time;
+		lastTime = 0;
 		maxHP=500;
 		scaleHPBoss = 0.33f;
 		beforePosHPBoss = 0.5f;

@@ -21,9 +21,9 @@ public class ControlMeleAttack : MonoBehaviour {
 		{
 			if(Input.GetKeyDown("a"))
 			{
-				transform.root.SendMessage("OnSetRangerWeaponAfterFire");
 				transform.root.SendMessage("OnSetCastDown", true);
 				player.transform.FindChild("Graphic").SendMessage("OnSetHasRanger", hasRanger);
+				transform.root.SendMessage("OnSetRangerWeaponAfterFire");
 				player.transform.FindChild("Graphic").SendMessage("OnSetRowNumber", 3);
 				player.transform.FindChild("Graphic").SendMessage("OnSetFps", 18);
 			}
@@ -45,9 +45,9 @@ public class ControlMeleAttack : MonoBehaviour {
 	{
 		if(player)
 		{
-			transform.root.SendMessage("OnSetRangerWeaponAfterFire");
 			transform.root.SendMessage("OnSetCastDown", true);
 			player.transform.FindChild("Graphic").SendMessage("OnSetHasRanger", hasRanger);
+			transform.root.SendMessage("OnSetRangerWeaponAfterFire");
 			player.transform.FindChild("Graphic").SendMessage("OnSetRowNumber", 3);
 			player.transform.FindChild("Graphic").SendMessage("OnSetFps", 18);
 		}

@@ -632,7 +632,7 @@ public class ManagerGameControll : MonoBehaviour
 		if (audioSG [0]) {
 			currentPlayer = GameObject.FindGameObjectWithTag ("player");
 			if (currentPlayer) {
-				currentPlayer.SendMessage ("OnSetAudioSourceG", audioSG [0]);
+				currentPlayer.SendMessage ("SetAudioGIfYouNeed", audioSG [0]);
 			}
 		}
 	}
@@ -663,7 +663,7 @@ public class ManagerGameControll : MonoBehaviour
 			CheckControllerOfWeapon ();
 			currentPlayer = GameObject.FindGameObjectWithTag ("player");
 			if (audioSG [0]) {
-				currentPlayer.SendMessage ("OnSetAudioSourceG", audioSG [0]);
+				currentPlayer.SendMessage ("SetAudioGIfYouNeed", audioSG [0]);
 			}
 		} else {
 			print ("Game Over");
