@@ -121,8 +121,8 @@ public static class Levels
 		var total = Obj("TotalScore").AddComponent<ControlTotalScoreEnd>();
 		total.current = Text("CurrentDistance", 0.5f, 0.6f);
 		total.high = Text("HighDistance", 0.5f, 0.45f);
-		Gui("Menu", null, 0.35f, 0.2f, 0.2f, 0.12f).AddComponent<GetTouchMenu>();
-		Gui("Replay", null, 0.65f, 0.2f, 0.2f, 0.12f).AddComponent<GetTouchReplay>();
+		Gui("Menu", null, 0.3f, 0.1f, 0.2f, 0.12f).AddComponent<GetTouchMenu>();
+		Gui("Replay", null, 0.7f, 0.1f, 0.2f, 0.12f).AddComponent<GetTouchReplay>();
 		Obj("Touch").AddComponent<ControlTouch>();
 	}
 
@@ -206,9 +206,9 @@ public static class Levels
 
 	static void InGame()
 	{
-		Road(-9f, -4f);
+		Road(5f, -4f);
 		GameObject roadLand = Prefab(Road(0, 0));
-		Box(Obj("CheckRoadPoint", null, 6f, 0, "checkroad"), 0.2f, 10f, true);
+		Box(Obj("CheckRoadPoint", null, 20f, 0, "checkroad"), 0.2f, 10f, true);
 		Box(Obj("Trap", null, 0, -7f), 40f, 2f, true).AddComponent<GetTrap>();
 		Obj("VirateController").AddComponent<VibrateController>();
 		Obj("Touch").AddComponent<ControlTouch>();
@@ -309,7 +309,7 @@ public static class Levels
 		manager.groupItems = new[] { Point("RedPoint", "red"), Point("BluePoint", "blue") };
 		manager.speedRoad = -0.12f;
 		manager.spawnPointPlayer = Obj("SpawnPlayer", null, -5.4f, 2f).transform;
-		manager.spawnPointRoad = Obj("SpawnRoad", null, 22f, -4f).transform;
+		manager.spawnPointRoad = Obj("SpawnRoad", null, 36f, -4f).transform;
 		manager.spawnPointEnemy = Obj("SpawnEnemy", null, 11f, -0.9f).transform;
 		manager.spawnPointItems = Obj("SpawnItems", null, 11f, 1.5f).transform;
 		manager.gameOverBG = Gui("GameOverBG", null, -1f, 0.5f, 2f, 1f);
