@@ -219,7 +219,7 @@ namespace UnityEngine
 							Tell("OnTriggerEnter", a, b);
 					}
 				}
-			foreach (var (a, b) in touching.Where(p => !now.Contains(p)).ToList())
+			foreach (var (a, b) in touching.Where(p => !now.Contains(p) && p.Item1 && p.Item2).ToList())
 				Tell("OnTriggerExit", a, b);
 			touching = now;
 		}
