@@ -158,7 +158,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public GUIText guiText { get { return gameObject.guiText; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
@@ -170,7 +170,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
 
 		internal virtual Component Clone()
 		{
