@@ -268,8 +268,9 @@ public static class Levels
 		GameObject lifeEffect = Prefab(Art("LifeEffect"));
 		lifeEffect.AddComponent<ControllLifeEffection>();
 		GameObject combo = Obj("Combo");
-		combo.AddComponent<ControlCombo>().graphicC = Art("Graphic", combo);
-		combo.GetComponent<ControlCombo>().graphicC.AddComponent<AnimationCombo>();
+		GameObject comboGraphic = Art("Graphic", combo);
+		comboGraphic.AddComponent<AnimationCombo>();
+		combo.AddComponent<ControlCombo>().graphicC = comboGraphic;
 
 		GameObject ammo = Prefab(Item("Ammo"));
 		ammo.AddComponent<ItemRangerGetPlayer>().quantity = 3;

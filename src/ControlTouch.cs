@@ -12,12 +12,13 @@ public class ControlTouch : MonoBehaviour {
 			}
 		}
 		if(Input.GetMouseButtonUp(0)){
-			foreach(GUITexture g in FindObjectsOfType(typeof(GUITexture))){
+			Object[] textures = FindObjectsOfType(typeof(GUITexture));
+			foreach(GUITexture g in textures){
 				if(g.HitTest(Input.mousePosition)){
 					g.SendMessage("OnTouchEnded", SendMessageOptions.DontRequireReceiver);
 				}
 			}
-			foreach(GUITexture g in FindObjectsOfType(typeof(GUITexture))){
+			foreach(GUITexture g in textures){
 				g.SendMessage("OnTouchEndedAnyWhere", SendMessageOptions.DontRequireReceiver);
 			}
 		}

@@ -226,11 +226,10 @@ namespace UnityEngine
 
 		static bool Overlap(Collider a, Collider b, int axis)
 		{
-			float[] pa = Axes(a.transform.position), pb = Axes(b.transform.position), sa = Axes(a.size), sb = Axes(b.size);
-			return Math.Abs(pa[axis] - pb[axis]) < (sa[axis] + sb[axis]) / 2;
+			return Math.Abs(Axis(a.transform.position, axis) - Axis(b.transform.position, axis)) < (Axis(a.size, axis) + Axis(b.size, axis)) / 2;
 		}
 
-		static float[] Axes(Vector3 v) { return new[] { v.x, v.y, v.z }; }
+		static float Axis(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
 
 		static void Tell(string method, Collider a, Collider b)
 		{
