@@ -170,6 +170,12 @@ public class InGameTests : GameTest
 		Engine.Run(0.5f);
 		Assert.Equal("Player(Clone)", Player.name);
 		Assert.Equal(500f, HP, 0);
+		Key("a");
+		Assert.True(Logged("play mele on SoundPlayer"));
+		float ground = Player.transform.position.y;
+		Key("space");
+		Engine.Run(0.2f);
+		Assert.True(Player.transform.position.y > ground + 1);
 	}
 
 	[Fact]

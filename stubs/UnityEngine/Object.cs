@@ -125,7 +125,8 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) { return Engine.Active().FirstOrDefault(g => g.name == name); }
 
-		public static GameObject FindGameObjectWithTag(string tag) { return Engine.Active().FirstOrDefault(g => g.tag == tag); }
+		// The newest active object with that tag: a player made in this frame, not the one whose destroy is due.
+		public static GameObject FindGameObjectWithTag(string tag) { return Engine.Active().LastOrDefault(g => g.tag == tag); }
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Active().Where(g => g.tag == tag).ToArray(); }
 
