@@ -31,10 +31,11 @@ public static class Levels
 		return g;
 	}
 
-	static GameObject Text(string name, float x, float y, GameObject parent = null)
+	static GameObject Text(string name, float x, float y, GameObject parent = null, string text = "")
 	{
 		GameObject g = Obj(name, parent, x, y);
-		g.AddComponent<GUIText>();
+		g.AddComponent<GUIText>().text = text;
+		g.AddComponent<FontSize>();
 		return g;
 	}
 
@@ -45,10 +46,11 @@ public static class Levels
 		return g;
 	}
 
+	// Boxes are 2 deep: a player held at z -1 still plays, one put at z -3 is out of play.
 	static GameObject Box(GameObject g, float width, float height, bool trigger)
 	{
 		var c = g.AddComponent<Collider>();
-		c.size = new Vector3(width, height, 1);
+		c.size = new Vector3(width, height, 2);
 		c.isTrigger = trigger;
 		return g;
 	}
@@ -183,6 +185,7 @@ public static class Levels
 	{
 		GameObject item = Box(Art(name, null, 0, 0, "item"), 0.8f, 0.8f, true);
 		item.AddComponent<RoadControl>();
+		item.AddComponent<OpacityItem>().opc = 1f;
 		return item;
 	}
 
@@ -298,7 +301,7 @@ public static class Levels
 		manager.RoadLand = roadLand;
 		manager.hpBar = Gui("HPBar", null, 0.1165f, 0.92f, 0.112f, 0.029f);
 		manager.reborn = Text("Lives", 0.05f, 0.85f);
-		manager.ranger = Text("Ammo", 0.2f, 0.85f);
+		manager.ranger = Text("Ammo", 0.2f, 0.85f, null, "0");
 		manager.rotateS = rotate;
 		manager.dragonCtrl = dragonButton;
 		manager.waveCtrl = waveButton;
@@ -330,7 +333,7 @@ public static class Levels
 		affection.lifeEffect = lifeEffect;
 		affection.hurtPlayer = Gui("HurtOverlay", null, 0.5f, 0.5f, 1f, 1f);
 		affection.comboEffect = combo;
-		gm.AddComponent<ControlScores>().scoreText = Text("Score", 0.8f, 0.95f);
+		gm.AddComponent<ControlScores>().scoreText = Text("Score", 0.8f, 0.95f, null, "0");
 		gm.AddComponent<ControlShake>().cameraShake = camera;
 	}
 }

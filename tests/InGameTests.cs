@@ -21,6 +21,13 @@ public class InGameTests : GameTest
 		Engine.Run(0.1f);
 	}
 
+	// Held by p above the gaps, with health that the enemies met there can't use up.
+	static void KeepAlive()
+	{
+		Engine.KeyDown("p");
+		Player.GetComponent<ControlPlayer>().hp = 100000f;
+	}
+
 	// As if it fell through a gap.
 	static void Fall()
 	{
@@ -43,7 +50,7 @@ public class InGameTests : GameTest
 	[Fact]
 	public void RoadsSpeedUpAfterThirtySeconds()
 	{
-		Engine.KeyDown("p");
+		KeepAlive();
 		Engine.Run(40f);
 		GameObject road = GameObject.FindGameObjectsWithTag("road")[0];
 		float x = road.transform.position.x;
@@ -86,6 +93,8 @@ public class InGameTests : GameTest
 		Engine.KeyUp("p");
 		Engine.Run(0.3f);
 		Assert.True(Player.transform.position.y < 1f);
+		Engine.Run(1.2f);
+		Assert.Equal(-2.7f, Player.transform.position.y, 2);
 		Key("f");
 		Assert.Equal(-1f, Player.transform.Find("Graphic").localScale.x);
 	}
@@ -264,7 +273,7 @@ public class InGameTests : GameTest
 	[Fact]
 	public void ABossComesEvery25SecondsTakesDamageAndGivesALifeWhenKilled()
 	{
-		Engine.KeyDown("p");
+		KeepAlive();
 		Engine.Run(25.4f);
 		GameObject boss = Find("Boss(Clone)");
 		Assert.NotNull(boss);
