@@ -33,7 +33,7 @@ public static class Program
 			case "lift": Engine.TouchUp(); break;
 			case "send": Send(w); break;
 			case "load": Engine.Load(w[1]); break;
-			case "show": Show(w.Length > 1 ? w[1] : null); break;
+			case "show": Show(w.Length > 1 ? string.Join(" ", w.Skip(1)) : null); break;
 			case "prefs":
 				foreach (string key in new[] { "audio", "vibrate", "distance", "high" }.Where(PlayerPrefs.HasKey))
 					Console.WriteLine(key + " = " + PlayerPrefs.GetInt(key));
