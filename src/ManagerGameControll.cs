@@ -261,6 +261,8 @@ public class ManagerGameControll : MonoBehaviour
 		} else {
 			hp = maxHP;
 		}
+		currentPlayer = GameObject.FindGameObjectWithTag ("player");
+		currentPlayer.GetComponent<ControlPlayer> ().hp = hp;
 		OnDisplayHP ();
 	}
 

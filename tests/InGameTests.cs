@@ -207,6 +207,8 @@ public class InGameTests : GameTest
 		AtPlayer(Manager.items[2]);
 		Engine.Run(0.1f);
 		Assert.Equal(500f, HP, 0);
+		Hit();
+		Assert.Equal(400f, HP, 0);
 	}
 
 	[Fact]
