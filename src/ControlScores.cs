@@ -23,7 +23,7 @@ public class ControlScores : MonoBehaviour {
 		}
 		if(hasSetText){
 			hasSetText=false;
-			scoreText.guiText.text = scores.ToString();
+			scoreText.guiText.text = totals.ToString();
 			}
 
 				}

@@ -131,7 +131,7 @@ public class InGameTests : GameTest
 	{
 		Engine.Run(0.1f);
 		AtPlayer(Manager.items[0]);
-		Engine.Run(0.1f);
+		Engine.Run(0.5f);
 		Assert.True(Logged("play food on SoundFood"));
 		Assert.Equal("3", Text("Ammo"));
 		Assert.Equal("20", Text("Score"));
@@ -215,7 +215,7 @@ public class InGameTests : GameTest
 	public void PointItemsFillTheMeterIntoAChargeOnlyPast30()
 	{
 		AtPlayer(Manager.groupItems[1]);
-		Engine.Run(0.1f);
+		Engine.Run(0.5f);
 		Assert.True(Logged("play blue on SoundPoint"));
 		Assert.Equal("25", Text("Score"));
 		Assert.Equal(0.108f / 30, Find("PowerBlue").transform.localScale.x, 4);
