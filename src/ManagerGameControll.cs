@@ -325,13 +325,14 @@ public class ManagerGameControll : MonoBehaviour
 		
 		//Ultil for effect of player when player cast
 		if (hasController) {
-			// The first held frame stamps the start and clears both stage flags. Stage 1 fires 0.8
+			// The first held frame stamps the start and clears the stage and sound flags. Stage 1 fires 0.8
 			// s later and stage 2 at 2.2 s, each once per hold and each with sound slot 4.
 			// Releasing resets the stamp to 0.
 			if (hasCast) {
 				if (lastTime3 == 0f) {
 					hastCheckCast = false;
 					hastCheckCast2 = false;
+					hasAudioCast = false;
 					lastTime3 = Time.time;
 				} else {
 					if (!hastCheckCast) {

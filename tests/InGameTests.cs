@@ -161,7 +161,7 @@ public class InGameTests : GameTest
 		Engine.KeyUp("a");
 		Engine.Run(0.1f);
 		Assert.NotNull(Find("PowerSword(Clone)"));
-		Assert.Equal(2, Count("play cast on SoundCast"));
+		Assert.Equal(3, Count("play cast on SoundCast"));
 	}
 
 	[Fact]
