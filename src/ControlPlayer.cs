@@ -39,7 +39,7 @@ public class ControlPlayer : MonoBehaviour {
 		{
 			if(powerSword)
 			{
-				GameObject newSword = (GameObject) Instantiate(powerSword, gunner[1].transform.position, powerDark.transform.rotation);
+				GameObject newSword = (GameObject) Instantiate(powerSword, gunner[1].transform.position, powerSword.transform.rotation);
 				newSword.rigidbody.AddForce(gunner[1].transform.right*(speedDark+150.0f));
 				Destroy(newSword.gameObject, 3.0f);
 			}
