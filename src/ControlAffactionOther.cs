@@ -9,7 +9,7 @@ public class ControlAffactionOther : MonoBehaviour {
 	bool hasHurt;
 
 	float opc;
-	float crurrentTime;
+	float currentTime;
 	float lastTime;
 	float durationCombo;
 	int combo;
@@ -24,13 +24,13 @@ public class ControlAffactionOther : MonoBehaviour {
 		if(Input.GetKeyDown("c")){
 			OnSetCombo();
 		}
-		crurrentTime = Time.time;
+		currentTime = Time.time;
 		if(combo>0){
 
 			if(durationCombo==0){
 				durationCombo = Time.time;
 			}
-			if(crurrentTime-durationCombo>0.7){
+			if(currentTime-durationCombo>0.7){
 				durationCombo = 0;
 				combo = 0;
 				comboEffect.SetActive(false);
@@ -46,7 +46,7 @@ public class ControlAffactionOther : MonoBehaviour {
 				}
 				if(lastCombo!=combo){
 					lastCombo = combo;
-					durationCombo = crurrentTime+0.6f;
+					durationCombo = currentTime+0.6f;
 				}
 			}
 		}

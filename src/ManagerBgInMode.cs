@@ -105,8 +105,7 @@ public class ManagerBgInMode : MonoBehaviour {
 				}
 			}
 		}
-		string typibg = currentBG.name;
-		OnActiveBackground(typibg);
+		OnActiveBackground(currentBG.name);
 		CheckCurrentActive();
 	}
 	
@@ -124,8 +123,7 @@ public class ManagerBgInMode : MonoBehaviour {
 				}
 			}
 		}
-		string typibg = currentBG.name;
-		OnActiveBackground(typibg);
+		OnActiveBackground(currentBG.name);
 		CheckCurrentActive();
 	}
 	

@@ -24,11 +24,11 @@ public class ManagerGameControll : MonoBehaviour
 	/// <summary>
 	/// Marks that the 0.8 s cast stage has already fired for the current hold.
 	/// </summary>
-	private bool hastCheckCast;
+	private bool hasCheckCast;
 	/// <summary>
 	/// Marks that the 2.2 s cast stage has already fired for the current hold.
 	/// </summary>
-	private bool hastCheckCast2;
+	private bool hasCheckCast2;
 	/// <summary>
 	/// False while the player is hidden for the rotate skill; it blocks cast effects, special
 	/// skills and ammo use.
@@ -330,25 +330,25 @@ public class ManagerGameControll : MonoBehaviour
 			// Releasing resets the stamp to 0.
 			if (hasCast) {
 				if (lastTime3 == 0f) {
-					hastCheckCast = false;
-					hastCheckCast2 = false;
+					hasCheckCast = false;
+					hasCheckCast2 = false;
 					hasAudioCast = false;
 					lastTime3 = Time.time;
 				} else {
-					if (!hastCheckCast) {
+					if (!hasCheckCast) {
 						if (currentTime - lastTime3 > 0.8) {
 							OnActiveEffectCast (1);
-							hastCheckCast = true;
+							hasCheckCast = true;
 							if (!hasAudioCast) {
 								hasAudioCast = true;
 								audioSG [4].SendMessage ("OnSetHasPlay");
 							}
 						}
 					}
-					if (!hastCheckCast2) {
+					if (!hasCheckCast2) {
 						if (currentTime - lastTime3 > 2.2) {
 							OnActiveEffectCast (2);
-							hastCheckCast2 = true;
+							hasCheckCast2 = true;
 							if (hasAudioCast) {
 								hasAudioCast = false;
 								audioSG [4].SendMessage ("OnSetHasPlay");
@@ -373,7 +373,7 @@ public class ManagerGameControll : MonoBehaviour
 		if (percentPointSBlue > 1) {
 			percentPointSBlue = 1;
 			currentBluePoint = 0;
-			AddCrurrentWave ();
+			AddCurrentWave ();
 		}
 		
 		// Width is the filled share of the full width, and the centre moves left by half the empty
@@ -394,7 +394,7 @@ public class ManagerGameControll : MonoBehaviour
 		if (percentPointSBlue > 1f) {
 			percentPointSBlue =  1f;
 			currentRedPoint = 0;
-			AddCrurrentDragon ();
+			AddCurrentDragon ();
 		}
 		
 		float percentPointSBlueBefore = 1f - percentPointSBlue;
@@ -429,7 +429,7 @@ public class ManagerGameControll : MonoBehaviour
 	/// - Add quantity of skill
 	/// - Display the skill is ready
 	/// </summary>
-	private void AddCrurrentWave ()
+	private void AddCurrentWave ()
 	{
 		// Also re-shows the wave button if its count was 0.
 		currentWave++;
@@ -437,7 +437,7 @@ public class ManagerGameControll : MonoBehaviour
 		quantitySSkill [0].guiText.text = currentWave + "";
 	}
 
-	private void AddCrurrentDragon ()
+	private void AddCurrentDragon ()
 	{
 		currentDragon++;
 		OnActiveSpecialRedSkill ();
