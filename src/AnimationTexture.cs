@@ -8,7 +8,7 @@ public class AnimationTexture : MonoBehaviour {
 	public int rowNumber = 0; // Zero indexed
 	public int colNumber = 0; // Zero indexed
 	int rowOld;
-	int itt;
+	int meleFrames;
 	public int totalCells = 4;
 	public int fps = 10;
 	Vector2 offset;
@@ -18,7 +18,7 @@ public class AnimationTexture : MonoBehaviour {
 	bool hasRanger;
 	bool hasController;
 	bool checkTimes;
-	bool l;
+	bool countMeleFrames;
 	void Start(){
 		hasController = true;
 	}
@@ -33,7 +33,7 @@ public class AnimationTexture : MonoBehaviour {
 		if(hasSetTime){
 			hasSetTime = false;
 			oldTimer = Time.time-0.25f;
-			l=true;
+			countMeleFrames=true;
 
 					}
 
@@ -52,7 +52,7 @@ public class AnimationTexture : MonoBehaviour {
 				}
 
 				if(offset.x>0.8 || offset.x==0){
-					l=false;
+					countMeleFrames=false;
 
 					OnSetFps(8);
 					rowNumber = rowOld;
@@ -120,8 +120,8 @@ public class AnimationTexture : MonoBehaviour {
 
 		renderer.material.SetTextureOffset ("_MainTex", offset);
 		renderer.material.SetTextureScale ("_MainTex", size);
-		if(l){
-		itt++;
+		if(countMeleFrames){
+		meleFrames++;
 		}
 	}
 }

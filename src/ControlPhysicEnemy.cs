@@ -3,12 +3,12 @@ using UnityEngine;
 public class ControlPhysicEnemy : MonoBehaviour {
 	public bool allowWall;
 	private bool hasStomp;
-	private int ir;
-	private int il;
+	private int stompRight;
+	private int stompLeft;
 	// Use this for initialization
 	void Start () {
-		ir=1;
-		il=1;
+		stompRight=1;
+		stompLeft=1;
 	}
 
 	void OnTriggerExit(Collider other){		
@@ -20,16 +20,16 @@ public class ControlPhysicEnemy : MonoBehaviour {
 
 	public void OnStomp(string g){
 		if(g=="right"){
-			ir=-1;
+			stompRight=-1;
 		}else if(g=="left"){
-			il=-1;
+			stompLeft=-1;
 		}
 
 
 	}
 	
 	void OnTriggerEnter (Collider other) {
-		if (other.tag=="checkfoot" && il*ir<0) {
+		if (other.tag=="checkfoot" && stompLeft*stompRight<0) {
 			transform.root.SendMessage ("OnDestroyNow");
 		}
 		if (other.tag == "mele" || other.tag == "rotate") {

@@ -12,7 +12,7 @@ public class ControlPlayer : MonoBehaviour {
 	private bool onPos;
 	private bool hasController;
 	public GameObject audioG;
-	private int testSkill;
+	private int castLevel;
 	
 	void Start()
 	{
@@ -46,11 +46,11 @@ public class ControlPlayer : MonoBehaviour {
 		}
 	}
 	
-	public void OnFirePowerDark(bool tpf)
+	public void OnFirePowerDark(bool fireThree)
 	{
 		if(powerDark)
 		{
-			if(tpf)
+			if(fireThree)
 			{
 				GameObject dark1 = (GameObject) Instantiate(powerDark, gunner[0].transform.position, powerDark.transform.rotation);
 				GameObject dark2 = (GameObject) Instantiate(powerDark, gunner[1].transform.position, powerDark.transform.rotation);
@@ -173,12 +173,12 @@ public class ControlPlayer : MonoBehaviour {
 	{
 		if(c==1)
 		{
-			testSkill = c;
+			castLevel = c;
 			skillCasts[0].SetActive(true);
 		}
 		else
 		{
-			testSkill = c;
+			castLevel = c;
 			skillCasts[0].SetActive(false);
 			skillCasts[1].SetActive(true);
 		}
@@ -186,17 +186,17 @@ public class ControlPlayer : MonoBehaviour {
 	
 	public void OnSetInactiveEffectCast()
 	{
-		if(testSkill == 1)
+		if(castLevel == 1)
 		{
 			OnFirePowerDark(false);
 		}
-		else if(testSkill == 2)
+		else if(castLevel == 2)
 		{
 			OnFirePowerSword();
 		}
 		else
 		{
-			testSkill = 0;
+			castLevel = 0;
 		}
 		
 		foreach(GameObject g in skillCasts)
@@ -206,7 +206,7 @@ public class ControlPlayer : MonoBehaviour {
 				g.SetActive(false);
 			}
 		}
-		testSkill = 0;
+		castLevel = 0;
 	}
 	
 	public void OnCallRangerWeapon()

@@ -8,7 +8,7 @@ public class ControllBoss : MonoBehaviour {
 	bool changePos;
 	bool hasDied;
 	bool hasAdd;
-	int exa;
+	int explosionCount;
 	float currentTime;
 	float lastTime;
 	float delayExplosion;
@@ -62,10 +62,10 @@ public class ControllBoss : MonoBehaviour {
 			}
 			if(currentTime-delayExplosion > 0.2){
 				delayExplosion = currentTime;
-				exa += 1;
-				if(exa>=3){
+				explosionCount += 1;
+				if(explosionCount>=3){
 					bloodE.SetActive(true);
-					exa = 0;
+					explosionCount = 0;
 					GameObject.Find("GameManagement").SendMessage("INeedAudioGetDmgOfBoss");
 				}
 				OnGetEffectRandom();

@@ -390,33 +390,33 @@ public class ManagerGameControll : MonoBehaviour
 	{
 		// Same rules as the blue meter, but for dragon charges and the second bar, drawn 0.037
 		// higher.
-		float percentPointSBlue = currentRedPoint / maxPointS;
-		if (percentPointSBlue > 1f) {
-			percentPointSBlue =  1f;
+		float percentPointSRed = currentRedPoint / maxPointS;
+		if (percentPointSRed > 1f) {
+			percentPointSRed =  1f;
 			currentRedPoint = 0;
 			AddCurrentDragon ();
 		}
 		
-		float percentPointSBlueBefore = 1f - percentPointSBlue;
-		float p = scaleRedBar * percentPointSBlue;
+		float percentPointSRedBefore = 1f - percentPointSRed;
+		float p = scaleRedBar * percentPointSRed;
 		
 		PowerPoint [1].guiTexture.transform.localScale = new Vector3 ((p), 0.023f, 1);
-		PowerPoint [1].guiTexture.transform.localPosition = new Vector3 ((beforePosRedBar - (percentPointSBlueBefore * scaleRedBar / 2f)), 0.967f, 0f);
+		PowerPoint [1].guiTexture.transform.localPosition = new Vector3 ((beforePosRedBar - (percentPointSRedBefore * scaleRedBar / 2f)), 0.967f, 0f);
 	}
 	
 	/// <summary>
 	/// Get items to + point S S Skill
 	/// </summary>
-	/// <param name="crt">Set red + 1 or blue + 1</param>
-	public void OnSetItemPoint (string crt)
+	/// <param name="color">Set red + 1 or blue + 1</param>
+	public void OnSetItemPoint (string color)
 	{
 		// Any string other than red or blue is ignored.
-		if (crt == "red") {
+		if (color == "red") {
 			currentRedPoint++;
 			audioSG [8].SendMessage ("OnSetClip", 1);
 			audioSG [8].SendMessage ("OnSetHasPlay");
 			OnDisplayPowerRed ();
-		} else if (crt == "blue") {
+		} else if (color == "blue") {
 			currentBluePoint++;
 			audioSG [8].SendMessage ("OnSetClip", 2);
 			audioSG [8].SendMessage ("OnSetHasPlay");
@@ -566,24 +566,24 @@ public class ManagerGameControll : MonoBehaviour
 	}
 	
 	//call audio in game
-	private void INeedAudioCallEnemy (int ih)
+	private void INeedAudioCallEnemy (int index)
 	{
 		if (audioSG [5]) {
-			// Enemy index ih maps to clip ih + 1.
-			audioSG [5].SendMessage ("OnSetClip", ih + 1);
+			// Enemy index maps to clip index + 1.
+			audioSG [5].SendMessage ("OnSetClip", index + 1);
 			audioSG [5].SendMessage ("OnSetHasPlay");
 		}
 	}
 
-	private void INeedAudioCreepDie (string gh)
+	private void INeedAudioCreepDie (string type)
 	{
 		// Air and land deaths both play clip 1 on slot 6; any other value plays nothing.
-		if (gh == "air") {
+		if (type == "air") {
 			if (audioSG [6]) {
 				audioSG [6].SendMessage ("OnSetClip", 1);
 				audioSG [6].SendMessage ("OnSetHasPlay");
 			}
-		} else if (gh == "land") {
+		} else if (type == "land") {
 			if (audioSG [6]) {
 				audioSG [6].SendMessage ("OnSetClip", 1);
 				audioSG [6].SendMessage ("OnSetHasPlay");
